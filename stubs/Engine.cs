@@ -21,14 +21,15 @@ namespace UnityEngine
         {
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
-            foreach (var behaviour in Running().Where(b => !b.started).ToList())
+            foreach (var behaviour in behaviours.ToList())
             {
+                if (!Running(behaviour) || behaviour.started) continue;
                 behaviour.started = true;
                 behaviour.Call("Start");
             }
-            foreach (var behaviour in Running().Where(b => b.started).ToList())
+            foreach (var behaviour in behaviours.ToList())
             {
-                if (Running().Contains(behaviour)) behaviour.Call("Update");
+                if (Running(behaviour) && behaviour.started) behaviour.Call("Update");
             }
             foreach (var coroutine in coroutines.ToList()) coroutine.Step();
             coroutines.RemoveAll(c => c.done);
@@ -43,7 +44,7 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Running() => behaviours.Where(b => b.gameObject.activeSelf && b.enabled);
+        static bool Running(MonoBehaviour behaviour) => behaviour.gameObject.activeSelf && behaviour.enabled;
 
         static void Remove(GameObject gameObject)
         {
