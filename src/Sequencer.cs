@@ -89,8 +89,8 @@ public static class Sequencer
         animator.SetBool("IsVisible", true);
         // A new instance per call keeps the typed progress of one text from carrying into the
         // next.
-        TypeWriterEffect test = new TypeWriterEffect();
-        yield return test.WriteText(gameObject);
+        TypeWriterEffect typeWriter = new TypeWriterEffect();
+        yield return typeWriter.WriteText(gameObject);
     }
     
     // méthode permettant d'activer un objet de la hiérarchie
