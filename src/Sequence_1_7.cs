@@ -5,7 +5,6 @@ using UnityEngine;
         public class Sequence_1_7 : MonoBehaviour
         {
             public GameObject[] sequenceGameObjects;
-            private GameObject musicPlayer;
 
             IEnumerator Start()
             {
@@ -30,8 +29,7 @@ using UnityEngine;
                     yield return Sequencer.HideImage("head");
 
                     // The music is destroyed here, and Sequence_2_1 enables "Musique" again later.
-                    musicPlayer = GameObject.Find("Musique");
-                    Destroy(musicPlayer);
+                    Destroy(GameObject.Find("Musique"));
 
                     yield return Sequencer.Wait(1);
 

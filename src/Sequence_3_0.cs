@@ -5,7 +5,6 @@ using UnityEngine;
 public class Sequence_3_0 : MonoBehaviour
 {
     public GameObject[] sequenceGameObjects;
-    GameObject musicPlayer;
 
     private IEnumerator Start()
     {
@@ -18,8 +17,7 @@ public class Sequence_3_0 : MonoBehaviour
     {
         // Finds "Musique" by name among active objects in all loaded scenes and destroys it, so
         // its music stops before "3_1".
-        musicPlayer = GameObject.Find("Musique");
-        Destroy(musicPlayer);
+        Destroy(GameObject.Find("Musique"));
 
         yield return Sequencer.Wait(0.5f);
         yield return Sequencer.LoadScene("3_1");

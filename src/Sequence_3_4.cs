@@ -5,10 +5,6 @@ using UnityEngine;
 public class Sequence_3_4 : MonoBehaviour
 {
     public GameObject[] sequenceGameObjects; // tableau de gameobjects contenant tous les objets nécessaires
-    /// <summary>
-    /// Only used below to hold the music object found by name.
-    /// </summary>
-    GameObject musicPlayer;
     private IEnumerator Start()
     {
         // redéfinition de la variable de la classe sequencer permettant la recherche de gameobject dans la scène
@@ -41,8 +37,7 @@ public class Sequence_3_4 : MonoBehaviour
         
         // The music object is destroyed while "hider" still covers the screen, just before the
         // corridor sound "soundbiant" starts.
-        musicPlayer = GameObject.Find("Musique");
-        Destroy(musicPlayer);
+        Destroy(GameObject.Find("Musique"));
         
         yield return Sequencer.Enable("shower2");
         yield return Sequencer.Enable("corridor");
